@@ -108,6 +108,7 @@ public class LevelManager : MonoBehaviour {
     void CheckForLocks()
     {
         int TotalCount = PlayerPrefs.GetInt(GameEnums.sTotalUnlockedLevels);
+        GlowLevel = TotalCount;
         SetUnlockedLevelCount(TotalCount);
     }
 
@@ -140,8 +141,26 @@ public class LevelManager : MonoBehaviour {
         }
     }
 
+    /// <summary>
+    /// Each watched video lowers Level_video_count by one; at 0 all levels unlock.
+    /// </summary>
     public void ShowRewardedVideo()
     {
+        if (!GoogleMobileAdsDemoScript.instance)
+        {
+            videosNotAvailable.SetActive(true);
+        }
+        else if (GoogleMobileAdsDemoScript.instance.ShowRewardedVideo())
+        {
+            PlayerPrefs.SetInt(GameEnums.Level_video_count, PlayerPrefs.GetInt(GameEnums.Level_video_count) - 1);
+            SetText();
+            if (PlayerPrefs.GetInt(GameEnums.Level_video_count) == 0)
+            {
+                PlayerPrefs.SetInt(GameEnums.sTotalUnlockedLevels, 15);
+                CheckForLocks();
+                UnlockBtn.SetActive(false);
+            }
+        }
     }
 
     /// <summary>
@@ -168,11 +187,11 @@ public class LevelManager : MonoBehaviour {
     {
         if (PlayerPrefs.GetInt(GameEnums.sTotalUnlockedLevels) >= GlowLevel)
         {
-            // Loads the scene one above GlowLevel but records GlowLevel. For example, GlowLevel 2
-            // loads "Level3" and sets iCurrentLevel to 2.
+            // Loads and records the level one above GlowLevel. For example, GlowLevel 2 loads
+            // "Level3" and sets iCurrentLevel to 3.
             GameEnums.sSceneToBeLoaded = "Level" + (GlowLevel+1);
             SceneManager.LoadScene("Loading");
-            GameEnums.iCurrentLevel = GlowLevel;
+            GameEnums.iCurrentLevel = GlowLevel+1;
         }
         else
         {
