@@ -118,14 +118,18 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void ObstacleMoversReverseAfterFiveSeconds()
+    public void ObstacleMoversReverseAfterFiveSecondsAndTheFastPlaneStops()
     {
         PlayNextLevel();
         // Each mover has moved since the frame after the level loaded.
         Run(5 - Time.timeSinceLevelLoad);
         Assert.Equal(100f, Find("SideToSide").transform.position.z, 0);
         Assert.Equal(100f, Find("UpAndDown").transform.position.y, 0);
+        // The fast plane has stepped forward and back, then dashed forward fast and stopped.
+        float dashed = Find("FastPlane").transform.position.z;
+        Assert.True(dashed > 40);
         Run(2.5f);
+        Assert.Equal(dashed, Find("FastPlane").transform.position.z);
         Assert.Equal(50f, Find("SideToSide").transform.position.z, 0);
         Assert.Equal(50f, Find("UpAndDown").transform.position.y, 0);
         Run(5f);
