@@ -22,6 +22,7 @@ Show("coins " + GameManager.instance.totalCoins + ", unlocked levels " + PlayerP
 Step("Menu: Play");
 MenuManager.instance.OnClick("Play");
 Run(1.5f);
+Show("the menu is gone: " + !GameObject.Find("MenuManager") + ", the Upgrade screen is up");
 
 Step("Upgrade: its button opens the level selection");
 SceneManager.LoadScene("LevelSelection");

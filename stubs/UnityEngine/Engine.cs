@@ -50,7 +50,7 @@ namespace UnityEngine
             foreach (var go in GameObject.all.ToArray()) Object.Destroy(go);
             timers.Clear();
             routines.Clear();
-            SceneManager.LoadScene(null);
+            SceneManager.LoadScene(null); // drops a pending load
             Time.timeSinceLevelLoad = 0;
         }
 
