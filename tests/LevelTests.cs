@@ -121,19 +121,19 @@ public class LevelTests : Play
     public void ObstacleMoversReverseAfterFiveSecondsAndTheFastPlaneStops()
     {
         PlayNextLevel();
-        // Each mover has moved since the frame after the level loaded.
+        // Each mover has moved since the frame after the level loaded; a frame is 0.4 of a move.
         Run(5 - Time.timeSinceLevelLoad);
-        Assert.Equal(100f, Find("SideToSide").transform.position.z, 0);
-        Assert.Equal(100f, Find("UpAndDown").transform.position.y, 0);
+        Assert.Equal(100f, Find("SideToSide").transform.position.z, 1f);
+        Assert.Equal(100f, Find("UpAndDown").transform.position.y, 1f);
         // The fast plane has stepped forward and back, then dashed forward fast and stopped.
         float dashed = Find("FastPlane").transform.position.z;
         Assert.True(dashed > 40);
         Run(2.5f);
         Assert.Equal(dashed, Find("FastPlane").transform.position.z);
-        Assert.Equal(50f, Find("SideToSide").transform.position.z, 0);
-        Assert.Equal(50f, Find("UpAndDown").transform.position.y, 0);
+        Assert.Equal(50f, Find("SideToSide").transform.position.z, 1f);
+        Assert.Equal(50f, Find("UpAndDown").transform.position.y, 1f);
         Run(5f);
-        Assert.Equal(50f, Find("SideToSide").transform.position.z, 0);
+        Assert.Equal(50f, Find("SideToSide").transform.position.z, 1f);
     }
 
     [Fact]

@@ -44,14 +44,15 @@ namespace UnityEngine
             SceneManager.LoadPending();
         }
 
-        /// <summary>Destroys every object, kept ones too, and drops timers and coroutines.</summary>
+        /// <summary>Destroys every object, kept ones too, drops timers and coroutines, and restarts the clock.</summary>
         public static void Reset()
         {
             foreach (var go in GameObject.all.ToArray()) Object.Destroy(go);
             timers.Clear();
             routines.Clear();
             SceneManager.LoadScene(null); // drops a pending load
-            Time.timeSinceLevelLoad = 0;
+            Time.time = Time.timeSinceLevelLoad = 0;
+            Time.frameCount = 0;
         }
 
         static IEnumerable<MonoBehaviour> Running() =>
