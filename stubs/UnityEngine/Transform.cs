@@ -39,11 +39,7 @@ namespace UnityEngine
             set => localRotation = _parent is null ? value : Quaternion.Inverse(_parent.rotation) * value;
         }
 
-        public Vector3 eulerAngles
-        {
-            get => rotation.eulerAngles;
-            set => rotation = Quaternion.Euler(value.x, value.y, value.z);
-        }
+        public Vector3 eulerAngles => rotation.eulerAngles;
 
         /// <summary>Moves in the object's own axes.</summary>
         public void Translate(Vector3 translation) => position += rotation * translation;
