@@ -30,7 +30,7 @@ namespace UnityEngine
             Time.timeSinceLevelLoad += deltaTime;
             Wake();
             foreach (var b in Running())
-                if (!b.started && b.isActiveAndEnabled) { b.started = true; Call(b, "Start"); }
+                if (!b.started) { b.started = true; Call(b, "Start"); }
             foreach (var t in timers.Where(t => t.at <= Time.time).OrderBy(t => t.at).ToArray())
             {
                 timers.Remove(t);
@@ -39,8 +39,8 @@ namespace UnityEngine
             foreach (var r in routines.ToArray())
                 if (!r.owner) routines.Remove(r);
                 else if (r.ready()) Step(r);
-            foreach (var b in Running()) if (b.isActiveAndEnabled) Call(b, "Update");
-            foreach (var b in Running()) if (b.isActiveAndEnabled) Call(b, "LateUpdate");
+            foreach (var b in Running()) Call(b, "Update");
+            foreach (var b in Running()) Call(b, "LateUpdate");
             SceneManager.LoadPending();
         }
 
@@ -55,13 +55,15 @@ namespace UnityEngine
             Time.frameCount = 0;
         }
 
-        static IEnumerable<MonoBehaviour> Running() =>
-            GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray().Where(b => b && b.awoken);
+        static MonoBehaviour[] Scripts() => GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray();
+
+        /// <summary>Woken scripts that are enabled on active objects, checked as each is reached.</summary>
+        static IEnumerable<MonoBehaviour> Running() => Scripts().Where(b => b && b.awoken && b.isActiveAndEnabled);
 
         /// <summary>Awake, then OnEnable, for scripts on active objects that have not woken yet.</summary>
         internal static void Wake()
         {
-            foreach (var b in GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray())
+            foreach (var b in Scripts())
             {
                 if (!b || b.awoken || !b.gameObject.activeInHierarchy) continue;
                 b.awoken = true;
