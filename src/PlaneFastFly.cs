@@ -17,22 +17,24 @@ public class PlaneFastFly : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // Invoke is called on every frame the flag stays set, so several half-second calls can be
-        // queued before the first one flips it.
+        // Each flag is cleared as its half-second call is queued, so one call is queued per step.
         if (count < 7)
         {
 	        if (forword)
 	        {
+	            forword = false;
 	            Invoke("forword1", 0.5f);
 	        }
 	        if (back0)
 	        {
+	            back0 = false;
 	            Invoke("back1", 0.5f);
 	        }
         }
-        // After seven back steps, only the faster forward moves at 100 times deltaTime remain.
+        // After seven back steps, one faster forward move at 100 times deltaTime remains.
         if(count >= 7 && fastforword)
         {
+            fastforword = false;
             Invoke("fast", 0.5f);
         }
     }

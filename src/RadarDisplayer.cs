@@ -90,13 +90,14 @@ public class RadarDisplayer : MonoBehaviour
 
             AllObjects.Add(radar);
         }
-        // The player entry is added only while its trans is null, which is only on the first run.
+        // The player entry is filled while its trans is null, which is only on the first run, and
+        // added back on every rebuild.
         if (playerRadar.trans == null)
         {
             playerRadar.trans = player;
             playerRadar.blip = indicatorPlayer.transform;
-            AllObjects.Add(playerRadar);
         }
+        AllObjects.Add(playerRadar);
 
         indicatorDefault.gameObject.SetActive(false);
 

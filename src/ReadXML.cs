@@ -88,6 +88,7 @@ public class ReadXML : MonoBehaviour
 			else
 			{
 				LoadingPopUp.SetActive(false);
+				LoadLocalXML();
 			}
 			// Promo images are fetched only for players without the no-ads purchase.
 			if (PlayerPrefs.GetInt(GameEnums.NoAdsDone) != 1)

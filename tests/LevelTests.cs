@@ -125,15 +125,13 @@ public class LevelTests : Play
         Run(5 - Time.timeSinceLevelLoad);
         Assert.Equal(100f, Find("SideToSide").transform.position.z, 1f);
         Assert.Equal(100f, Find("UpAndDown").transform.position.y, 1f);
-        // The fast plane has stepped forward and back, then dashed forward fast and stopped.
-        float dashed = Find("FastPlane").transform.position.z;
-        Assert.True(dashed > 40);
         Run(2.5f);
-        Assert.Equal(dashed, Find("FastPlane").transform.position.z);
         Assert.Equal(50f, Find("SideToSide").transform.position.z, 1f);
         Assert.Equal(50f, Find("UpAndDown").transform.position.y, 1f);
         Run(5f);
         Assert.Equal(50f, Find("SideToSide").transform.position.z, 1f);
+        // The fast plane has stepped forward and back seven times each, then dashed forward once.
+        Assert.Equal(100 * Frame, Find("FastPlane").transform.position.z, 3);
     }
 
     [Fact]

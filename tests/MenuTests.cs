@@ -68,7 +68,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void TheFeedIsReadFromResourcesWhenOffline()
+    public void TheFeedIsReadFromResourcesWhenOfflineOrTheServerFails()
     {
         Load("Menu");
         Run(0.1f);
@@ -81,6 +81,15 @@ public class MenuTests : Play
         Assert.Equal("https://www.bajakestudios.example/ixlador/promo_landscape.png", Feed.crossPromoImage);
         MenuManager.instance.OnCrossPromo();
         Assert.Contains("OpenURL: https://www.bajakestudios.example/games/promo", log.ToString());
+
+        // Online, but the server's address can't be reached: the bundled copy is read too.
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        ReadXML.xmlDoc = null;
+        ReadXML.rateme_text = null;
+        Load("Menu");
+        for (var end = System.DateTime.Now.AddSeconds(30); ReadXML.rateme_text == null && !log.ToString().Contains("Error:") && System.DateTime.Now < end;)
+            Engine.Frame(Frame);
+        Assert.Equal("Enjoying the flights? Please rate us!", ReadXML.rateme_text);
     }
 
     [Fact]

@@ -25,6 +25,7 @@ public abstract class Play : IDisposable
         GameEnums.sSceneToBeLoaded = string.Empty;
         GameEnums.iCurrentLevel = 0;
         ReadXML.rateme_id = ReadXML.rateme_text = null;
+        Application.internetReachability = NetworkReachability.NotReachable;
         Console.SetOut(log);
     }
 
