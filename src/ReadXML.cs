@@ -181,7 +181,7 @@ public class ReadXML : MonoBehaviour
 		{
 			Debug.LogError("IXLADOR XML reading error please check resources xml file name with the name you have given " + res.Message);
 		}
-		catch (System.Exception myException)
+		catch (System.Exception)
 		{
 			Debug.Log("Exception ");
 		}
