@@ -137,7 +137,7 @@ public class RadarDisplayer : MonoBehaviour
 
     }
 
-    void drawBlip(GameObject go, Transform aTexture)
+    void drawBlip(GameObject go, Transform blip)
     {
         if (player == null)
         {
@@ -164,18 +164,18 @@ public class RadarDisplayer : MonoBehaviour
 
         if (distanceBetween <= maxDist)
         {
-            aTexture.localScale = blipOriginalScale;
-            aTexture.localPosition = new Vector3(x, -y, 0);
+            blip.localScale = blipOriginalScale;
+            blip.localPosition = new Vector3(x, -y, 0);
         }
         else
         {
-            float somvX = x;
-            float somvY = -y;
+            float clampedX = x;
+            float clampedY = -y;
             // if the target is outside the radar distance then we are trying to binding it into the maximum radar radius
-            somvX = Mathf.Clamp(somvX, -radarBlipLimit, radarBlipLimit);
-            somvY = Mathf.Clamp(somvY, -radarBlipLimit, radarBlipLimit);
+            clampedX = Mathf.Clamp(clampedX, -radarBlipLimit, radarBlipLimit);
+            clampedY = Mathf.Clamp(clampedY, -radarBlipLimit, radarBlipLimit);
 
-            aTexture.localPosition = new Vector3(somvX, somvY, 0);
+            blip.localPosition = new Vector3(clampedX, clampedY, 0);
         }
 
     }
