@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class UpDownMove : MonoBehaviour
 {
-	bool right;
-	bool left = true;
+	bool down;
+	bool up = true;
 	int case1 = 1;
 
     // Use this for initialization
@@ -17,33 +17,33 @@ public class UpDownMove : MonoBehaviour
 	{
 		// Moves up at 20 units per second for 5 seconds, then down for 5. case1 makes each Invoke
 		// be scheduled only once per phase.
-		if (left == true)
+		if (up == true)
 		{
 			transform.Translate(Vector3.up * 20 * Time.deltaTime);
 			if (case1 == 1)
 			{
 				case1 = 2;
-				Invoke("left1", 5f);
+				Invoke("up1", 5f);
 			}
 		}
-		if (right == true)
+		if (down == true)
 		{
 			transform.Translate(Vector3.down * 20 * Time.deltaTime);
 			if (case1 == 2)
 			{
 				case1 = 1;
-				Invoke("right1", 5f);
+				Invoke("down1", 5f);
 			}
 		}
 	}
-	void left1()
+	void up1()
 	{
-		left = false;
-		right = true;
+		up = false;
+		down = true;
 	}
-	void right1()
+	void down1()
 	{
-		left = true;
-		right = false;
+		up = true;
+		down = false;
 	}
 }
