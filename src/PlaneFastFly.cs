@@ -3,7 +3,7 @@ using UnityEngine;
 public class PlaneFastFly : MonoBehaviour {
 
     bool forword = true;
-    bool back0;
+    bool back;
     bool fastforword;
 
     int count;
@@ -25,9 +25,9 @@ public class PlaneFastFly : MonoBehaviour {
 	            forword = false;
 	            Invoke("forword1", 0.5f);
 	        }
-	        if (back0)
+	        if (back)
 	        {
-	            back0 = false;
+	            back = false;
 	            Invoke("back1", 0.5f);
 	        }
         }
@@ -43,14 +43,14 @@ public class PlaneFastFly : MonoBehaviour {
     {
         transform.Translate(Vector3.forward * 20 * Time.deltaTime);
         forword = false;
-        back0 = true;
+        back = true;
         fastforword = true;
     }
     void back1()
     {
         transform.Translate(Vector3.back * 20 * Time.deltaTime);
         count = count + 1;
-        back0 = false;
+        back = false;
         forword = true;
         fastforword = true;
     }
