@@ -19,7 +19,7 @@ public class LoadingPage : MonoBehaviour
     public Text Loading;
 
     float count;
-    float i;
+    float percent;
 
     AsyncOperation _async;
     bool onlyonce;
@@ -52,26 +52,26 @@ public class LoadingPage : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (i <= 100)
+        if (percent <= 100)
         {
-            i++;
-            if (i < 101)
+            percent++;
+            if (percent < 101)
             {
-                Loading.text = i.ToString() + "%";
+                Loading.text = percent.ToString() + "%";
 
-                ring.fillAmount = i / 100f;
-                l1.fillAmount = i / 100f;
-                l2.fillAmount = i / 100f;
-                l3.fillAmount = i / 100f;
-                l4.fillAmount = i / 100f;
-                l5.fillAmount = i / 100f;
-                l6.fillAmount = i / 100f;
-                l7.fillAmount = i / 100f;
+                ring.fillAmount = percent / 100f;
+                l1.fillAmount = percent / 100f;
+                l2.fillAmount = percent / 100f;
+                l3.fillAmount = percent / 100f;
+                l4.fillAmount = percent / 100f;
+                l5.fillAmount = percent / 100f;
+                l6.fillAmount = percent / 100f;
+                l7.fillAmount = percent / 100f;
             }
         }
-        // i equals 100 on exactly one frame, so the load coroutine starts once. After that i goes
-        // to 101 and stops.
-        if (i == 100)
+        // percent equals 100 on exactly one frame, so the load coroutine starts once. After that it
+        // goes to 101 and stops.
+        if (percent == 100)
         {
             Debug.Log("Done");
             StartCoroutine(ieRequestToLoadNextScene());
